@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class EnemyMove : MonoBehaviour
+{
+    public Transform playerTransform;
+    public float speed;
+    public float timeToIncreaseSpeed;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The first speed-up fires at once, so speed gains 0.05 before the first frame; an
+        // interval of zero or less makes InvokeRepeating throw.
+        InvokeRepeating("IncreaseSpeed", 0.0f, timeToIncreaseSpeed);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (transform.position != playerTransform.position)
+        {
+            // speed is a per-frame step, so chase speed depends on frame rate.
+            Vector3 direction = Vector3.MoveTowards(transform.position, playerTransform.position, speed);
+
+            gameObject.GetComponent<Rigidbody>().MovePosition(direction);
+        }
+    }
+
+    public void IncreaseSpeed()
+    {
+        speed += 0.05f;
+    }
+}
