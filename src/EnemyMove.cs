@@ -9,7 +9,7 @@ public class EnemyMove : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The first speed-up fires at once, so speed gains 0.05 before the first frame; an
+        // The first speed-up fires at once, so speed gains 3.2 before the first frame; an
         // interval of zero or less makes InvokeRepeating throw.
         InvokeRepeating("IncreaseSpeed", 0.0f, timeToIncreaseSpeed);
     }
@@ -19,8 +19,8 @@ public class EnemyMove : MonoBehaviour
     {
         if (transform.position != playerTransform.position)
         {
-            // speed is a per-frame step, so chase speed depends on frame rate.
-            Vector3 direction = Vector3.MoveTowards(transform.position, playerTransform.position, speed);
+            Vector3 direction = Vector3.MoveTowards(transform.position, playerTransform.position,
+                speed * Time.deltaTime);
 
             gameObject.GetComponent<Rigidbody>().MovePosition(direction);
         }
@@ -28,6 +28,6 @@ public class EnemyMove : MonoBehaviour
 
     public void IncreaseSpeed()
     {
-        speed += 0.05f;
+        speed += 3.2f;
     }
 }
