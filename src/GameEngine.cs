@@ -16,8 +16,6 @@ public class GameEngine : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        float startTime = Time.time;
-
         // The first enemy spawns immediately, then one every respawnTime seconds.
         InvokeRepeating("SpawnEnemy", 0.0f, respawnTime);
 
@@ -42,7 +40,7 @@ public class GameEngine : MonoBehaviour
         string[] splittedText = enemyNumberText.text.Split(' ');
         // Assumes the text is a word, a space and an integer, e.g. "Enemies 3" becomes "Enemies
         // 4"; any other shape throws.
-        splittedText[1] = (Int32.Parse(splittedText[1]) + 1).ToString(); ;
+        splittedText[1] = (Int32.Parse(splittedText[1]) + 1).ToString();
 
         enemyNumberText.text = String.Join(" ", splittedText);
     }
@@ -62,7 +60,7 @@ public class GameEngine : MonoBehaviour
     public void UpdateSurviveTime()
     {
         string[] splittedText = surviveDurationText.text.Split(' ');
-        splittedText[1] = (Int32.Parse(splittedText[1]) + 1).ToString(); ;
+        splittedText[1] = (Int32.Parse(splittedText[1]) + 1).ToString();
 
         surviveDurationText.text = String.Join(" ", splittedText);
     }
