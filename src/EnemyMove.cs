@@ -19,10 +19,10 @@ public class EnemyMove : MonoBehaviour
     {
         if (transform.position != playerTransform.position)
         {
-            Vector3 direction = Vector3.MoveTowards(transform.position, playerTransform.position,
+            Vector3 nextPosition = Vector3.MoveTowards(transform.position, playerTransform.position,
                 speed * Time.deltaTime);
 
-            gameObject.GetComponent<Rigidbody>().MovePosition(direction);
+            gameObject.GetComponent<Rigidbody>().MovePosition(nextPosition);
         }
     }
 
